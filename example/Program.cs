@@ -128,18 +128,17 @@ public static class Program {
 			string arg = words.Length > 1 ? words[1] : "";
 			float seconds;
 			int frames = 2;
+			GameObject clicked = Find(arg), drop = Find("Dropping"), target = GameObject.all.FirstOrDefault(o => o.tag == arg && o.activeInHierarchy);
 			if (words[0] == "tap")
 				Input.touchCount = 1;
 			else if (words[0] == "fire")
 				Input.button = "Fire1";
 			else if (words[0] == "back")
 				Input.key = KeyCode.Escape;
-			else if (words[0] == "click" && Find(arg))
-				Find(arg).SendMessage("OnMouseDown");
-			else if (words[0] == "hit" && Find("Dropping") && GameObject.all.Any(o => o.tag == arg && o.activeInHierarchy)) {
-				GameObject target = GameObject.all.First(o => o.tag == arg && o.activeInHierarchy);
-				Find("Dropping").SendMessage("OnCollisionEnter", new Collision { collider = target.GetComponent<Collider>() });
-			}
+			else if (words[0] == "click" && clicked)
+				clicked.SendMessage("OnMouseDown");
+			else if (words[0] == "hit" && drop && target)
+				drop.SendMessage("OnCollisionEnter", new Collision { collider = target.GetComponent<Collider>() });
 			else if (words[0] == "wait" && float.TryParse(arg, out seconds))
 				frames = (int)Math.Round(seconds * 30);
 			else if (words[0] == "click" || words[0] == "hit")
