@@ -16,11 +16,11 @@ public class BannerAd : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Hides the banner when this object is destroyed.
+	/// Destroys the banner when this object is destroyed.
 	/// </summary>
 	void OnDestroy()
 	{
-		bannerView.Hide();
+		bannerView.Destroy();
 	}
 
 	// Update is called once per frame

@@ -79,6 +79,10 @@ public class StaticSettings : MonoBehaviour {
 	
 	public static int AddScore(int amount)
 	{
+		// With the drops out the game is over and saved, so late hits score nothing.
+		if(shit <= 0)
+			return score;
+
 		score = score + amount;
 		if(score < 0)
 			score = 0;

@@ -1,4 +1,4 @@
-// Stand-in for Google Mobile Ads: no ad is fetched; the banner says on the console where it shows and when it hides.
+// Stand-in for Google Mobile Ads: no ad is fetched; the banner says on the console where it shows and when it is destroyed.
 using System;
 
 namespace GoogleMobileAds.Api {
@@ -24,6 +24,6 @@ namespace GoogleMobileAds.Api {
 
 		public void LoadAd(AdRequest request) { Console.WriteLine("ad: banner shown at " + position); }
 
-		public void Hide() { Console.WriteLine("ad: banner hidden"); }
+		public void Destroy() { Console.WriteLine("ad: banner destroyed"); }
 	}
 }

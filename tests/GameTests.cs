@@ -35,8 +35,8 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void BannerShowsOnTitleAndHidesOnLeavingIt() {
-		Assert.Equal(new[] { "ad: banner shown at Bottom", "ad: banner hidden" }, Play("click Play").Where(l => l.StartsWith("ad")));
+	public void BannerShowsOnTitleAndIsDestroyedOnLeavingIt() {
+		Assert.Equal(new[] { "ad: banner shown at Bottom", "ad: banner destroyed" }, Play("click Play").Where(l => l.StartsWith("ad")));
 	}
 
 	[Fact]
@@ -104,8 +104,9 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void ASecondDroppingMissingAfterTheLastDropLeavesTheDropsAtZero() {
-		Play("click Play;wait 4;tap;hit Ground;wait 1;tap;hit Ground;wait 1;tap;wait 1;tap;hit Ground;hit Ground");
+	public void DroppingsLandingAfterTheLastDropChangeNeitherDropsNorScore() {
+		string[] lines = Play("click Play;wait 4;tap;hit Ground;wait 1;tap;hit Ground;wait 1;tap;wait 1;tap;wait 1;tap;hit Ground;hit Ground;hit Head");
 		Assert.Equal(0, StaticSettings.GetShit());
+		Assert.Contains("score 0 best 0 drops 0 GAME OVER", lines.Last());
 	}
 }
