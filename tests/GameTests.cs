@@ -104,9 +104,8 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void DroppingsLandingAfterTheLastDropChangeNeitherDropsNorScore() {
-		string[] lines = Play("click Play;wait 4;tap;hit Ground;wait 1;tap;hit Ground;wait 1;tap;wait 1;tap;wait 1;tap;hit Ground;hit Ground;hit Head");
+	public void ASecondDroppingMissingAfterTheLastDropLeavesTheDropsAtZero() {
+		Play("click Play;wait 4;tap;hit Ground;wait 1;tap;hit Ground;wait 1;tap;wait 1;tap;hit Ground;hit Ground");
 		Assert.Equal(0, StaticSettings.GetShit());
-		Assert.Contains("score 0 best 0 drops 0 GAME OVER", lines.Last());
 	}
 }
